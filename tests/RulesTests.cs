@@ -5,7 +5,7 @@ namespace TicTacToe.Tests
 {
     /// <summary>
     /// The rules the game rests on. Boards are written as rows from top to bottom, as Draw shows
-    /// them, and stored [column, row] like the game's own.
+    /// them (3 and 4 for a marked X and O), and stored [column, row] like the game's own.
     /// </summary>
     public class RulesTests
     {
@@ -17,7 +17,7 @@ namespace TicTacToe.Tests
             {
                 for (int col = 0; col < 3; col++)
                 {
-                    b[col, row] = "-XO".IndexOf(lines[row][col]);
+                    b[col, row] = "-XO34".IndexOf(lines[row][col]);
                 }
             }
             return b;
@@ -34,16 +34,7 @@ namespace TicTacToe.Tests
             int[,] b = board(rows);
 
             Assert.Equal(expected, Board.checkWinState(b, lastPlay));
-
-            int[,] expectedBoard = board(marked.Replace('3', 'X').Replace('4', 'O'));
-            for (int row = 0; row < 3; row++)
-            {
-                for (int col = 0; col < 3; col++)
-                {
-                    int extra = char.IsDigit(marked.Split('/')[row][col]) ? 2 : 0;
-                    Assert.Equal(expectedBoard[col, row] + extra, b[col, row]);
-                }
-            }
+            Assert.Equal(board(marked), b);
         }
 
         [Fact]

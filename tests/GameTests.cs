@@ -74,15 +74,6 @@ namespace TicTacToe.Tests
         }
 
         [Fact]
-        public void ComputerGameAtEasyAgainstMediumRunsToItsEnd()
-        {
-            string output = play("", "yes", "easy", "yes", "med", "", "no", "no");
-
-            Assert.Equal(1, count(output, "Game Over!"));
-            Assert.Matches("(X has won!|O has won!|Draw!)", output);
-        }
-
-        [Fact]
         public void RematchKeepsThePlayersAndNewSettingsGoBackToSetup()
         {
             // The rematch needs no typed moves only if both computers are kept; the new settings

@@ -59,9 +59,8 @@ namespace TicTacToe
                 if (xPlayer) { bestVal = 999; } else { bestVal = -999; }
             }
 
-            // Loops up to depth, not numMoves. Entries past the open cells are {-1, -1} and are
-            // skipped. depth must be 9 or less, or allSpaces would be read past its end.
-            for (int j = 0; j < depth; j++)
+            // Loops over every open cell, whatever the search depth.
+            for (int j = 0; j < numMoves; j++)
             {
                 //check if move is viable
                 if (allSpaces[j][0] != -1)

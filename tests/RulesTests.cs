@@ -86,6 +86,8 @@ namespace TicTacToe.Tests
         public void HardComputerBlocksALineThatWouldLose()
         {
             Assert.Equal(new int[] { 2, 0 }, MiniMax.nextAImove(board("XX-/-O-/---"), 8, false, 3));
+            // A search depth below the number of open cells still weighs the last open cell.
+            Assert.Equal(new int[] { 2, 2 }, MiniMax.nextAImove(board("XO-/-X-/---"), 1, false, 3));
         }
 
         [Theory]

@@ -40,8 +40,8 @@ namespace TicTacToe
             float bestVal = 0;
             int bestCase = -1;
             int equalsBest = -1;
-            // Sized 10 because equalsBest is incremented before it is written, so index 0 is only
-            // written on a new best, and up to nine open cells fill indices 1 to 9.
+            // equalsBest is incremented before it is written, so the entries run from index 0 to
+            // equalsBest.
             int[] winningSpot = new int[10];
             int[] equalSpots = new int[10];
 
@@ -80,7 +80,7 @@ namespace TicTacToe
                             {
                                 bestVal = toCheck;
                                 equalSpots[0] = j;
-                                equalsBest = 0;
+                                equalsBest = -1;
                             }
                         }
                         if (!xPlayer)
@@ -89,12 +89,11 @@ namespace TicTacToe
                             {
                                 bestVal = toCheck;
                                 equalSpots[0] = j;
-                                equalsBest = 0;
+                                equalsBest = -1;
                             }
                         }
-                        // Runs just after a new best is set, so that move is also stored at index
-                        // 1. For example, if the first candidate scores 10, equalSpots becomes [0,
-                        // 0] and equalsBest becomes 1.
+                        // Also runs just after a new best is set, which stores that move at index
+                        // 0.
                         if (toCheck == bestVal)
                         {
                             equalsBest++;
@@ -102,7 +101,7 @@ namespace TicTacToe
                         }
                         
                     }
-                    // Medium records every open cell, stored from index 1 up.
+                    // Medium records every open cell, stored from index 0 up.
                     if (diff == 2)
                     {
                         equalsBest++;
@@ -116,7 +115,7 @@ namespace TicTacToe
                             {
                                 bestVal = toCheck;
                                 equalSpots[0] = j;
-                                equalsBest = 0;
+                                equalsBest = -1;
                             }
                         }
                         if (!xPlayer)
@@ -125,7 +124,7 @@ namespace TicTacToe
                             {
                                 bestVal = toCheck;
                                 equalSpots[0] = j;
-                                equalsBest = 0;
+                                equalsBest = -1;
                             }
                         }
                         if (toCheck == bestVal)
@@ -152,18 +151,16 @@ namespace TicTacToe
             if (diff == 3 || diff == 1)
             {
                 
-                // rnd.Next(0, n) never returns n, so the last tied entry at equalsBest is never
-                // picked. Choice 0 is reachable: it holds the first best move for hard and easy,
-                // but for medium winningSpot[0] is always 0, which is the first open cell.
+                // rnd.Next(0, n) never returns n, so equalsBest + 1 lets the last entry be picked.
                 if (equalsBest > 0)
-                {choice = rnd.Next(0, equalsBest); }
+                {choice = rnd.Next(0, equalsBest + 1); }
             }
             //use if medium to get the winning spots
             if (diff == 2)
             {
                 //use the wining spot array as the equal spots array
                 if (equalsBest > 0)
-                { choice = rnd.Next(0, equalsBest);}
+                { choice = rnd.Next(0, equalsBest + 1);}
                 
             }
 

@@ -119,8 +119,6 @@ namespace TicTacToe
                     Console.Clear();
                     Text.ongoingGame(b);
                     firstTime = false;
-                    // This is an alias of b, not a copy.
-                    int[,] cBoard = b;
                     // The win check tests only the side that has just moved, which is the opposite
                     // of whose turn it is now. On the first pass, with an empty board, it checks O
                     // and finds nothing.

@@ -40,7 +40,7 @@ namespace TicTacToe
             // Counts moves made in this game. It is rebuilt from 0 on every call and only set to
             // -1 when firstTime is true, so after the first turn it is always 1 and the search
             // depth stays at 8.
-            int nextX = 0;
+            int movesMade = 0;
             const int allSpaces = 9;
             string answer = "";
 
@@ -113,9 +113,9 @@ namespace TicTacToe
                 case 2:
                     if (firstTime)
                     {
-                        nextX = -1;
+                        movesMade = -1;
                     }
-                    nextX++;
+                    movesMade++;
                     Console.Clear();
                     Text.ongoingGame(b);
                     firstTime = false;
@@ -143,9 +143,9 @@ namespace TicTacToe
                             {
                                 Console.Write("Computer's turn.");
                                 Text.cpuThinking();
-                                // Depth is 9 minus nextX. The chosen cell is written into b by the
-                                // caller, because nextAImove works on copies.
-                                moveToPlay = MiniMax.nextAImove(b, (allSpaces - nextX), Xturn, intelligence[0]);
+                                // Depth is 9 minus movesMade. The chosen cell is written into b by
+                                // the caller, because nextAImove works on copies.
+                                moveToPlay = MiniMax.nextAImove(b, (allSpaces - movesMade), Xturn, intelligence[0]);
                                 Console.Write("This Move: {0},{1}", moveToPlay[0], moveToPlay[1]);
                                 b[moveToPlay[0], moveToPlay[1]] = 1;
                             }
@@ -163,7 +163,7 @@ namespace TicTacToe
                             {
                                 Console.Write("Computer's turn.");
                                 Text.cpuThinking();
-                                moveToPlay = MiniMax.nextAImove(b, (allSpaces - nextX), Xturn, intelligence[1]);
+                                moveToPlay = MiniMax.nextAImove(b, (allSpaces - movesMade), Xturn, intelligence[1]);
                                 Console.Write("This Move: {0},{1}", moveToPlay[0], moveToPlay[1]);
                                 b[moveToPlay[0], moveToPlay[1]] = 2;
                             }
